@@ -79,6 +79,7 @@ namespace PiconCreator.Data
 				var pages = linkPattern.Matches(client.DownloadString(home)).Cast<Match>()
 					.Select(match => new Uri(home, WebUtility.HtmlDecode(match.Groups[1].Value)))
 					.Where(page => page.Host == home.Host && page != home).Distinct().ToList();
+				// A logo that more than one page shows is indexed once.
 				var files = new HashSet<string>();
 				var lines = new List<string>();
 				for (var i = 0; i < pages.Count; i++)

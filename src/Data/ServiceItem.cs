@@ -17,10 +17,11 @@ namespace PiconCreator.Data
 		private static readonly int[] listedTypes = { 1, 17, 22, 25, 31, 32, 2, 10 };
 		// The grid's logo column is 100 wide and its rows 39 high.
 		private static readonly Size cellSize = new Size(100, 39);
+		// Most services have no logo: they share one blank cell image.
+		private static readonly Bitmap emptyCell = Logo.Resize(Logo.Empty, cellSize);
 
 		private readonly TransponderItem transponder;
-		private readonly string[] fields;
-		private readonly int type;
+		private readonly string reference;
 		private Image logo;
 
 		/// <summary>
@@ -53,10 +54,11 @@ namespace PiconCreator.Data
 		public ServiceItem(TransponderItem transponder, string line, string name, string provider)
 		{
 			this.transponder = transponder;
-			fields = line.Split(':');
+			var fields = line.Split(':');
 			SID = hex(fields[0]);
-			type = int.Parse(fields[4]);
+			var type = int.Parse(fields[4]);
 			ServiceType = listedTypes.Contains(type) ? type : -1;
+			reference = string.Format("1_0_{0:X}_{1}_{2}_{3}_{4}_0_0_0", type, SID, hex(fields[2]), hex(fields[3]), hex(fields[1]));
 			Name = name;
 			Provider = provider;
 			SetLogo(Logo.Empty, false);
@@ -67,14 +69,14 @@ namespace PiconCreator.Data
 		/// </summary>
 		public string GetServiceReference()
 		{
-			return string.Format("1_0_{0:X}_{1}_{2}_{3}_{4}_0_0_0", type, SID, hex(fields[2]), hex(fields[3]), hex(fields[1]));
+			return reference;
 		}
 
 		public void SetLogo(Image image, bool saved)
 		{
 			logo = image;
 			Saved = saved;
-			LogoImage = Logo.Resize(image, cellSize);
+			LogoImage = image == Logo.Empty ? emptyCell : Logo.Resize(image, cellSize);
 		}
 
 		/// <summary>
@@ -83,22 +85,26 @@ namespace PiconCreator.Data
 		/// </summary>
 		public void SaveLogo(string folder)
 		{
-			var path = Path.Combine(folder, GetServiceReference() + ".png");
 			if (logo == Logo.Empty)
 			{
-				File.Delete(path);
+				File.Delete(path(folder));
 			}
 			else
 			{
-				logo.Save(path, ImageFormat.Png);
+				logo.Save(path(folder), ImageFormat.Png);
 			}
 			Saved = true;
 		}
 
 		public void RemoveLogo(string folder)
 		{
-			File.Delete(Path.Combine(folder, GetServiceReference() + ".png"));
+			File.Delete(path(folder));
 			SetLogo(Logo.Empty, true);
+		}
+
+		private string path(string folder)
+		{
+			return Path.Combine(folder, reference + ".png");
 		}
 
 		private static string hex(string field)
