@@ -22,6 +22,7 @@ namespace PiconCreator
 		private Image originalImage;
 		private Thread indexingThread;
 		private Thread searchingThread;
+		private System.Threading.Timer statusTimer;
 
 		private Regex transponderReferencePattern = new Regex(@"^[0-9a-f]+:([0-9a-f]+:[0-9a-f]+:[0-9a-f]+):[\d]+:[\d]+$", RegexOptions.Compiled);
 		private Regex serviceProviderPattern = new Regex(@"^.*p:([^,]+).*$", RegexOptions.Compiled);
@@ -233,7 +234,10 @@ namespace PiconCreator
 				// Only services with ServiceType above -1 are listed, ordered by name. The full
 				// services list still holds the rest, and Cleanup uses it.
 				ServicesGrid.DataSource = services.Where(item => item.ServiceType > -1).OrderBy(item => item.Name).ToList();
-				ServicesGrid.Rows[0].Selected = true;
+				if (ServicesGrid.Rows.Count > 0)
+				{
+					ServicesGrid.Rows[0].Selected = true;
+				}
 				// Columns are addressed by index, so they follow the order of ServiceItem's bound
 				// properties. Column 0 must stay the logo image column or this cast fails.
 				var columnLogo = (DataGridViewImageColumn)ServicesGrid.Columns[0];
@@ -348,7 +352,8 @@ namespace PiconCreator
 					ServicesGrid.InvalidateRow(row.Index);
 				}
 				// System.Threading.Timer calls back on a pool thread, so the status reset has to
-				// go through Invoke. It is one-shot: 3000 ms delay, no period.
+				// go through Invoke. It is one-shot: 3000 ms delay, no period. The field keeps it
+				// from being collected before it fires.
 				TimerCallback callBack = delegate(object o)
 				{
 					StatusBar.Invoke(new MethodInvoker(() =>
@@ -356,7 +361,7 @@ namespace PiconCreator
 						StatusBarText.Text = "Ready...";
 					}));
 				};
-				new System.Threading.Timer(callBack, null, 3000, Timeout.Infinite);
+				statusTimer = new System.Threading.Timer(callBack, null, 3000, Timeout.Infinite);
 			}
 			else
 			{
@@ -380,7 +385,7 @@ namespace PiconCreator
 						StatusBarText.Text = "Ready...";
 					}));
 				};
-				new System.Threading.Timer(callBack, null, 3000, Timeout.Infinite);
+				statusTimer = new System.Threading.Timer(callBack, null, 3000, Timeout.Infinite);
 			}
 		}
 		#endregion preview_image
@@ -416,6 +421,10 @@ namespace PiconCreator
 		{
 			LyngsatPanel.Invoke(new MethodInvoker(() =>
 			{
+				foreach (var control in LyngsatPanel.Controls.Cast<Control>().ToList())
+				{
+					control.Dispose();
+				}
 				LyngsatPanel.Controls.Clear();
 			}));
 			LogosIndex.Search(query.ToString());
@@ -450,6 +459,7 @@ namespace PiconCreator
 				LyngsatPanel.Controls.Add(pb);
 				var toolTip = new ToolTip();
 				toolTip.SetToolTip(pb, e.Name);
+				pb.Disposed += (s, a) => toolTip.Dispose();
 			}));
 		}
 
@@ -512,6 +522,7 @@ namespace PiconCreator
 				using (var preview = new Bitmap(820, (int)Math.Ceiling(ServicesGrid.SelectedRows.Count / 2d) * 39 + 40))
 				{
 					using (var graphics = Graphics.FromImage(preview))
+					using (var font = new Font("Arial", 8))
 					{
 						graphics.FillRectangle(Brushes.White, 0, 0, preview.Width, preview.Height);
 						for (var i = 0; i < ServicesGrid.SelectedRows.Count; i++)
@@ -525,7 +536,7 @@ namespace PiconCreator
 							var info = string.Format("{0} - {1} ({2}, SID: {3})", item.Name, item.Satellite, item.Transponder, item.SID);
 							// Logos are drawn unscaled, so the text starts 5 px past each logo's
 							// own width.
-							graphics.DrawString(info, new Font("Arial", 8), Brushes.Black, x + item.LogoImage.Width + 5, y + 10);
+							graphics.DrawString(info, font, Brushes.Black, x + item.LogoImage.Width + 5, y + 10);
 						}
 						graphics.Save();
 					}

@@ -15,6 +15,13 @@ namespace PiconCreator.Tests
 		{
 			using (var driver = new FormDriver())
 			{
+				// A receiver that has found no services yet.
+				var empty = Path.Combine(Samples.Folder(), "lamedb");
+				File.WriteAllText(empty, "eDVB services /4/\ntransponders\nend\nservices\nend\n");
+				driver.LoadLameDb(empty);
+				Assert.Empty(driver.Rows);
+				Assert.Equal("Ready...", driver.Get<ToolStripStatusLabel>("StatusBarText").Text);
+
 				driver.LoadLameDb(Samples.WriteLameDb());
 
 				Assert.Equal(2, driver.Get<List<TransponderItem>>("transponders").Count);
