@@ -246,10 +246,10 @@ namespace PiconCreator.Tests
 			return folder;
 		}
 
-		public static string WriteLameDb()
+		public static string WriteLameDb(string text = LameDb)
 		{
 			var path = Path.Combine(Folder(), "lamedb");
-			File.WriteAllText(path, LameDb);
+			File.WriteAllText(path, text);
 			return path;
 		}
 

@@ -16,9 +16,7 @@ namespace PiconCreator.Tests
 			using (var driver = new FormDriver())
 			{
 				// A receiver that has found no services yet.
-				var empty = Path.Combine(Samples.Folder(), "lamedb");
-				File.WriteAllText(empty, "eDVB services /4/\ntransponders\nend\nservices\nend\n");
-				driver.LoadLameDb(empty);
+				driver.LoadLameDb(Samples.WriteLameDb("eDVB services /4/\ntransponders\nend\nservices\nend\n"));
 				Assert.Empty(driver.Rows);
 				Assert.Equal("Ready...", driver.Get<ToolStripStatusLabel>("StatusBarText").Text);
 
