@@ -159,7 +159,7 @@ namespace PiconCreator
 				StatusBarText.Text = "Ready...";
 			}));
 		}
-		#endregion loadPicons
+		#endregion load_picons
 
 		#region load_lamedb
 		private void parseLameDb()
@@ -531,7 +531,7 @@ namespace PiconCreator
 							// Even indexes go in the left column at x = 10, odd ones at x = 410.
 							// Item 4 lands at y = 10 + 2 * 39 = 88.
 							var x = 10 + (i % 2 == 0 ? 0 : 400);
-							var y = 10 + (i > 0 ? (int)Math.Floor(i / 2d) : 0) * 39;
+							var y = 10 + i / 2 * 39;
 							graphics.DrawImageUnscaled(item.LogoImage, x, y);
 							var info = string.Format("{0} - {1} ({2}, SID: {3})", item.Name, item.Satellite, item.Transponder, item.SID);
 							// Logos are drawn unscaled, so the text starts 5 px past each logo's
