@@ -32,7 +32,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void picon_folder_gives_each_row_its_logo()
+		public void Picon_folder_gives_each_row_its_logo()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -49,7 +49,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void browsed_logo_is_previewed_at_the_output_size()
+		public void Browsed_logo_is_previewed_at_the_output_size()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -68,7 +68,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void output_size_rescales_the_original_and_is_kept_in_the_settings()
+		public void Output_size_rescales_the_original_and_is_kept_in_the_settings()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -90,7 +90,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void save_writes_the_preview_under_the_reference_or_deletes()
+		public void Save_writes_the_preview_under_the_reference_or_deletes()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -119,7 +119,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void remove_clears_the_preview_and_deletes_the_file()
+		public void Remove_clears_the_preview_and_deletes_the_file()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -137,7 +137,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void preview_sheet_draws_the_selected_logos_two_a_row()
+		public void Preview_sheet_draws_the_selected_logos_two_a_row()
 		{
 			using (var driver = new FormDriver())
 			{

@@ -76,7 +76,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void start_shows_the_counts_of_the_index_on_disk()
+		public void Start_shows_the_counts_of_the_index_on_disk()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -85,7 +85,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void reindex_reads_the_site_and_clears_the_cache()
+		public void Reindex_reads_the_site_and_clears_the_cache()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -104,7 +104,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void search_shows_a_cached_thumbnail_of_each_match()
+		public void Search_shows_a_cached_thumbnail_of_each_match()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -126,7 +126,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void thumbnail_click_previews_the_full_logo()
+		public void Thumbnail_click_previews_the_full_logo()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -141,7 +141,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void closing_stops_a_running_index()
+		public void Closing_stops_a_running_index()
 		{
 			// A site that takes the request and never answers.
 			var site = new TcpListener(IPAddress.Loopback, 0);

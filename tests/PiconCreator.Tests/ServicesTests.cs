@@ -11,7 +11,7 @@ namespace PiconCreator.Tests
 	public class ServicesTests
 	{
 		[Fact]
-		public void lamedb_lists_the_tv_and_radio_services_by_name()
+		public void Lamedb_lists_the_tv_and_radio_services_by_name()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -38,7 +38,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void header_click_sorts_by_that_column()
+		public void Header_click_sorts_by_that_column()
 		{
 			using (var driver = new FormDriver())
 			{
@@ -53,7 +53,7 @@ namespace PiconCreator.Tests
 		}
 
 		[Fact]
-		public void cleanup_deletes_the_files_of_no_service()
+		public void Cleanup_deletes_the_files_of_no_service()
 		{
 			using (var driver = new FormDriver())
 			{
